@@ -46,6 +46,7 @@ namespace VelneRio.Planner.Tests
         public void RunDownloadsTheUpdaterIntoTheCurrentDirectoryOrNothing()
         {
             string oldUrl = CommonVariables.baseUrlDownload, oldDir = Directory.GetCurrentDirectory();
+            Assert.Equal(Uri.UriSchemeHttps, new Uri(oldUrl).Scheme);
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             string exe = Path.Combine(dir, "PresenterUpdate.exe");
             Directory.SetCurrentDirectory(dir);
