@@ -1,5 +1,3 @@
-using System.Security.Cryptography;
-
 namespace VelneRio.Planner.Presenter
 {
     public class PageHandler
